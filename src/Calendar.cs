@@ -3168,14 +3168,12 @@ namespace DrameTec.Calendar2
 			calBuilder.Append(this.MonthMarginWidth + ",");
 			calBuilder.Append(this.Rows + ",");
 			calBuilder.Append(this.Columns + ",");
-			// DateFirstMonth, DateToday, SelectedDate and SelectedDates are converted into
-			// CultureName's calendar through GetYear, GetMonth and GetDate. DateMin and DateMax
-			// use the Gregorian DateTime fields directly. In a non-Gregorian culture the two
-			// groups are in different calendars.
+			// DateFirstMonth, DateMin, DateMax, DateToday, SelectedDate and SelectedDates are
+			// converted into CultureName's calendar through GetYear, GetMonth and GetDate.
 			calBuilder.Append("new Date(" + GetYear(this.DateFirstMonth) + "," + (GetMonth(this.DateFirstMonth) - 1) + "," + GetDate(this.DateFirstMonth) + "),");
 			// DateMin equal to DateTime.MinValue is the "not set" value and is sent as null.
-			calBuilder.Append(((this.DateMin != DateTime.MinValue) ? "new Date(" + this.DateMin.Year + "," + (this.DateMin.Month - 1) + "," + this.DateMin.Day + ")" : "null") + ",");
-			calBuilder.Append(((this.DateMax != DateTime.MinValue) ? "new Date(" + this.DateMax.Year + "," + (this.DateMax.Month - 1) + "," + this.DateMax.Day + ")" : "null") + ",");
+			calBuilder.Append(((this.DateMin != DateTime.MinValue) ? "new Date(" + GetYear(this.DateMin) + "," + (GetMonth(this.DateMin) - 1) + "," + GetDate(this.DateMin) + ")" : "null") + ",");
+			calBuilder.Append(((this.DateMax != DateTime.MinValue) ? "new Date(" + GetYear(this.DateMax) + "," + (GetMonth(this.DateMax) - 1) + "," + GetDate(this.DateMax) + ")" : "null") + ",");
 			calBuilder.Append("new Date(" + GetYear(this.DateToday) + "," + (GetMonth(this.DateToday) - 1) + "," + GetDate(this.DateToday) + "),");
 			// The month and day name lists go to the client as single comma-separated strings. A
 			// name containing a comma or a double quote changes how the client splits or parses
@@ -3810,9 +3808,9 @@ namespace DrameTec.Calendar2
 					
 					// Without DateMin or DateMax the list covers 10 years either side of the first
 					// shown year. With DateFirstMonth in 2024, that is 2014 to 2034. With limits
-					// set, their Gregorian years are used.
-					minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  DateMin.Year;
-					maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : DateMax.Year;
+					// set, their years in CultureName's calendar are used.
+					minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  GetYear(DateMin);
+					maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : GetYear(DateMax);
 
 					for (year = minYear; year <= maxYear; year++) {
 						if (year == GetYear(DateFirstMonth))
@@ -3862,8 +3860,8 @@ namespace DrameTec.Calendar2
 		/// </summary>
 		private void YearSelectorMinMaxYear(out int minYear, out int maxYear, out int minYearScroll, out int maxYearScroll)
 		{
-			minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  DateMin.Year;
-			maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : DateMax.Year;
+			minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  GetYear(DateMin);
+			maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : GetYear(DateMax);
 
 			// DateTime.MinValue.Year (1) is the "not set" value of YearMinScroll and
 			// YearMaxScroll, so a real year 1 cannot be chosen here.
@@ -3875,8 +3873,8 @@ namespace DrameTec.Calendar2
 
 		private void YearSelectorMinMaxYear(out int minYear, out int maxYear)
 		{
-			minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  DateMin.Year;
-			maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : DateMax.Year;
+			minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  GetYear(DateMin);
+			maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : GetYear(DateMax);
 		}
 
 		/// <summary>

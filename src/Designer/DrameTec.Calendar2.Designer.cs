@@ -33,7 +33,10 @@ namespace DrameTec.Calendar2.Designer
 			#region Render date picker
 			if (calendar.DatePickerMode)
 			{
-
+				if (calendar.DatePickerImagePath != String.Empty)
+					sb.Append("<img src=\"" + calendar.DatePickerImagePath + "\" alt=\"" + calendar.DatePickerImageTooltip + "\" title=\"" + calendar.DatePickerImageTooltip + "\" class=\"" + calendar.CSSDatePickerButton + "\" />");
+				else
+					sb.Append("<span class=\"" + calendar.CSSDatePickerButton + "\">" + calendar.DatePickerImageTooltip + "</span>");
 			}
 			#endregion
 

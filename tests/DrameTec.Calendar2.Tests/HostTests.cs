@@ -53,6 +53,8 @@ namespace DrameTec.Calendar2.Tests
 			}
 			Assert.Contains("<script language=\"javascript\" src=\"/WebResource.axd?", page);
 			Assert.Contains("<style type=\"text/css\">", page);
+			Assert.Contains(".calendarYearSelectorDefault {", page);
+			Assert.Single(Regex.Matches(page, "\\.calendarMonthDefault \\{"));
 			Assert.Contains("id=\"_Picker1Button\"", page);
 			Assert.DoesNotContain("initCalendar_", page);
 			Assert.DoesNotContain("_Calendar1Container", page);

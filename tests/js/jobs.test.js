@@ -12,6 +12,7 @@ test('job 9: draws Rows x Columns months with titles, day names and day classes'
 		SpecialDates: [{ date: [2024, 3, 8], tip: 'Fair' }], Handlers: { onClientDateMouseOver: 'function(c,d){window.over=d.getDate();}' }
 	});
 	assert.strictEqual(p.$('_C1Container').style.display, 'block');
+	assert.strictEqual(p.$('_C1Container').style.width, '355px', 'MonthWidth x Columns + MonthMarginWidth');
 	assert.deepStrictEqual(p.titles(), ['March 2024', 'April 2024', 'May 2024', 'June 2024']);
 	const march = p.document.querySelector('table.calendarMonthDefault');
 	assert.deepStrictEqual(Array.from(march.rows[1].cells).map((c) => c.textContent), ['Mo', 'Tu', 'We', 'Th', 'Fr', 'Sa', 'Su']);

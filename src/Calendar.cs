@@ -1970,7 +1970,7 @@ namespace DrameTec.Calendar2
 			get
 			{
 					// Created lazily. deserializeCollection only restores from view state while
-					// this is still null.
+					// this holds no dates.
 					if (_items == null)
 						_items = new CalendarSpecialDates();
 				return _items;
@@ -2741,12 +2741,12 @@ namespace DrameTec.Calendar2
 
 		/// <summary>
 		/// Restores SpecialDates from the XML written by serializeCollection. It does nothing when
-		/// no XML was saved. It also does nothing when _items already exists, so dates added
+		/// no XML was saved. It also does nothing when SpecialDates already holds dates, so dates added
 		/// earlier in the request (for example from markup) are not duplicated by the saved copy.
 		/// </summary>
 		private void deserializeCollection()
 		{
-			if (this.ViewState["CalendarItems"] == null || this._items != null) return;
+			if (this.ViewState["CalendarItems"] == null || this.SpecialDates.Count > 0) return;
 
 			XmlDocument doc = new XmlDocument();
 			// Setting XmlResolver to null stops the parser from fetching external entities or DTDs

@@ -96,6 +96,8 @@ namespace DrameTec.Calendar2.Tests
 
 			Calendar loaded = new Calendar();
 			loaded.ID = "C";
+			// the compiled page reads the inner default property before LoadViewState
+			Assert.Empty(loaded.SpecialDates);
 			Call(loaded, "LoadViewState", state);
 			Assert.Equal(2, loaded.SpecialDates.Count);
 			Assert.Equal("Eve", loaded.SpecialDates[0].ToolTip);

@@ -3809,8 +3809,7 @@ namespace DrameTec.Calendar2
 					// Without DateMin or DateMax the list covers 10 years either side of the first
 					// shown year. With DateFirstMonth in 2024, that is 2014 to 2034. With limits
 					// set, their years in CultureName's calendar are used.
-					minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  GetYear(DateMin);
-					maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : GetYear(DateMax);
+					YearSelectorMinMaxYear(out minYear, out maxYear);
 
 					for (year = minYear; year <= maxYear; year++) {
 						if (year == GetYear(DateFirstMonth))
@@ -3860,8 +3859,7 @@ namespace DrameTec.Calendar2
 		/// </summary>
 		private void YearSelectorMinMaxYear(out int minYear, out int maxYear, out int minYearScroll, out int maxYearScroll)
 		{
-			minYear = DateMin == DateTime.MinValue ? GetYear(DateFirstMonth) - 10 :  GetYear(DateMin);
-			maxYear = DateMax == DateTime.MinValue ? GetYear(DateFirstMonth) + 10 : GetYear(DateMax);
+			YearSelectorMinMaxYear(out minYear, out maxYear);
 
 			// DateTime.MinValue.Year (1) is the "not set" value of YearMinScroll and
 			// YearMaxScroll, so a real year 1 cannot be chosen here.

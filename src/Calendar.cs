@@ -2818,13 +2818,17 @@ namespace DrameTec.Calendar2
 		/// <summary>
 		/// Rebuilds the selection from the two hidden fields that OnPreRender registers. "sd_" +
 		/// ClientID holds the multi-selection and "h_" + ClientID holds the single selected date
-		/// plus the first shown month. Returning true makes ASP.NET call RaisePostDataChangedEvent
-		/// later in the page cycle. Returning false skips it, so no DateChanged is raised from this
-		/// path.
+		/// plus the first shown month. It returns true only when SelectedDate or SelectedDates
+		/// differ from what they were before the postback, which makes ASP.NET call
+		/// RaisePostDataChangedEvent later in the page cycle. Returning false skips it, so no
+		/// DateChanged is raised from this path.
 		/// </summary>
 		public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{			
 			string userValue;
+			// the selection before this postback, to tell a change from a postback by another control
+			DateTime oldDate = this.SelectedDate;
+			ArrayList oldDates = new ArrayList(SelectedDates);
 			//cleares out the previous selection
 			SelectedDates.Clear();			
 			//get all the selected dates back from the client side to the server side
@@ -2882,7 +2886,7 @@ namespace DrameTec.Calendar2
 				// into a null view-state entry, which is the control's "nothing selected" state.
 				this.SelectedDate = new DateTime(0);
 				this.DateFirstMonth = new DateTime(Int32.Parse(part[0]),Int32.Parse(part[1]),Int32.Parse(part[2]), (new CultureInfo(CultureName)).Calendar);
-				return true;  // determines if OnDataChange event is called
+				return selectionChanged(oldDate, oldDates);  // determines if OnDataChange event is called
 			}
 
 			string[] d1 = dates[0].Split('.');
@@ -2908,7 +2912,19 @@ namespace DrameTec.Calendar2
 			// The first shown month is restored after SelectedDate. Scrolling done on the client
 			// therefore survives the postback even when the selection did not change.
 			this.DateFirstMonth = new DateTime(Int32.Parse(part[0]),Int32.Parse(part[1]),Int32.Parse(part[2]), (new CultureInfo(CultureName)).Calendar);
-			return true;  // determines if OnDataChange event is called
+			return selectionChanged(oldDate, oldDates);  // determines if OnDataChange event is called
+		}
+
+		/// <summary>
+		/// True when SelectedDate or SelectedDates differ from the selection that LoadPostData
+		/// kept before it read the postback. Scrolling alone (DateFirstMonth) is no change.
+		/// </summary>
+		private bool selectionChanged(DateTime oldDate, ArrayList oldDates)
+		{
+			if(this.SelectedDate != oldDate || this.SelectedDates.Count != oldDates.Count) return true;
+			for(int j = 0;j < this.SelectedDates.Count;j++)
+				if(!oldDates.Contains(this.SelectedDates[j])) return true;
+			return false;
 		}
 
 		/// <summary>

@@ -79,7 +79,7 @@ namespace DrameTec.Calendar2.Tests
 		}
 
 		[Fact]
-		public void PostBackFiresDateChangedOnceAndClearsWithZero()
+		public void PostBackFiresDateChangedOnceOnAChangeAndClearsWithZero()
 		{
 			string type;
 			NameValueCollection values = new NameValueCollection();
@@ -90,6 +90,10 @@ namespace DrameTec.Calendar2.Tests
 			Assert.Single(Regex.Matches(page, "Calendar1: "));
 			Assert.Contains("Calendar1: SelectedDate=2026-12-24 14:30:15; SelectedDates=2026-12-24,2026-12-31; DateFirstMonth=2026-12-01<br />", page);
 			Assert.DoesNotContain("Picker1: ", page);
+
+			// the same fields again (a postback by another control): no change, no second line
+			page = Post(page, values);
+			Assert.Single(Regex.Matches(page, "Calendar1: "));
 
 			values = new NameValueCollection();
 			values["h_Calendar1"] = "0;2026.11.1";

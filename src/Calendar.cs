@@ -1402,7 +1402,7 @@ namespace DrameTec.Calendar2
 		/// may go beyond the limits of the containing window
 		/// </summary>
 		[Description("If true, the date picker's edges may go beyond the visible window.")]
-		[Category("Appearance - settings"), Bindable(true), DefaultValue(true)]
+		[Category("Appearance - settings"), Bindable(true), DefaultValue(false)]
 		public bool ForcePosition
 		{
 			get 
@@ -2623,7 +2623,7 @@ namespace DrameTec.Calendar2
 		/// Property : Get/Set DisableEmbeddedScriptFileResource.  If true, The calendar will not attempt to load the script the from the dll resource.
 		/// </summary>
 		[Description("If true, the script file resource is disabled.")]
-		[Category("Appearance - settings"), Bindable(true), DefaultValue(true)]
+		[Category("Appearance - settings"), Bindable(true), DefaultValue(false)]
 		public bool DisableEmbeddedScriptFileResource
 		{
 			get 
@@ -2707,8 +2707,7 @@ namespace DrameTec.Calendar2
 		/// <summary>
 		/// Special dates are written into view state as one XML string, because SpecialDate objects
 		/// are not stored there directly. Each date becomes an element with year, month, day,
-		/// tooltip, class and classover attributes. Url is not written, so it does not survive a
-		/// postback through this path.
+		/// tooltip, class, classover and url attributes.
 		/// </summary>
 		private void serializeCollection()
 		{
@@ -2729,6 +2728,7 @@ namespace DrameTec.Calendar2
 				NewItemElem.SetAttribute("tooltip", item.ToolTip);
 				NewItemElem.SetAttribute("class", item.CSSClass);
 				NewItemElem.SetAttribute("classover", item.CSSClassOver);
+				NewItemElem.SetAttribute("url", item.Url);
 
 				root.AppendChild(NewItemElem);
 			}
@@ -2765,7 +2765,7 @@ namespace DrameTec.Calendar2
 					newitem = new SpecialDate();
 					
 					// Every attribute is read without a null check. An element missing any of the
-					// six attributes throws NullReferenceException, and a non-numeric year, month
+					// seven attributes throws NullReferenceException, and a non-numeric year, month
 					// or day throws FormatException.
 					newitem.Year = Int32.Parse(items[i].Attributes.GetNamedItem("year").Value);
 					newitem.Month = Int32.Parse(items[i].Attributes.GetNamedItem("month").Value);
@@ -2773,6 +2773,7 @@ namespace DrameTec.Calendar2
 					newitem.ToolTip = items[i].Attributes.GetNamedItem("tooltip").Value;
 					newitem.CSSClass = items[i].Attributes.GetNamedItem("class").Value;
 					newitem.CSSClassOver = items[i].Attributes.GetNamedItem("classover").Value;
+					newitem.Url = items[i].Attributes.GetNamedItem("url").Value;
 
 					this.SpecialDates.Add(newitem);
 				}

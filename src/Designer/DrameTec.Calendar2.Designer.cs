@@ -91,7 +91,7 @@ namespace DrameTec.Calendar2.Designer
 					for (int c = 1; c <= calendar.Columns; c++)
 					{
 						#region Get first day to show in month
-						DateTime firstDay = new DateTime(dateFirstMonth.Year, dateFirstMonth.Month, 1, new CultureInfo(calendar.CultureName).Calendar);			
+						DateTime firstDay = new DateTime(GetYear(dateFirstMonth, calendar), GetMonth(dateFirstMonth, calendar), 1, new CultureInfo(calendar.CultureName).Calendar);			
 						while ((int) firstDay.DayOfWeek != calendar.FirstDayOfWeek)
 							firstDay = firstDay.AddDays(-1);
 						#endregion
@@ -302,7 +302,7 @@ namespace DrameTec.Calendar2.Designer
 						sHour.Append("<div style=\"display:inline;\" class=\"" + calendar.CSSHourSelectorTitle + "\">");
 						for (i = 0; i <= 24; i++)
 						{
-							if (i == calendar.DateFirstMonth.Hour)
+							if (i == calendar.SelectedDate.Hour)
 								sHour.Append(i.ToString("#00"));
 						}
 						sHour.Append("</div>");
@@ -311,7 +311,7 @@ namespace DrameTec.Calendar2.Designer
 						sHour.Append("<tr><td class=\"" + calendar.CSSHourSelectorArrowUp + "\">&nbsp;</td></tr>");
 						for (i = 0; i <= 23; i++)
 						{
-							if (i == calendar.DateFirstMonth.Hour)
+							if (i == calendar.SelectedDate.Hour)
 							{
 								sHour.Append("<tr class=\"" + calendar.CSSHourSelected + "\"><td>");
 								sHour.Append(i.ToString("#00"));
@@ -341,7 +341,7 @@ namespace DrameTec.Calendar2.Designer
 						sMinute.Append("<div style=\"display:inline;\" class=\"" + calendar.CSSMinuteSelectorTitle + "\">");
 						for (j = 0; j <= 59; j++)
 						{
-							if (j == calendar.DateFirstMonth.Minute)
+							if (j == calendar.SelectedDate.Minute)
 								sMinute.Append(j.ToString("#00"));
 						}
 						sMinute.Append("</div>");
@@ -350,7 +350,7 @@ namespace DrameTec.Calendar2.Designer
 						sMinute.Append("<tr><td class=\"" + calendar.CSSMinuteSelectorArrowUp + "\">&nbsp;</td></tr>");
 						for (j = 0; j <= 59; j++)
 						{
-							if (j == calendar.DateFirstMonth.Minute)
+							if (j == calendar.SelectedDate.Minute)
 							{
 								sMinute.Append("<tr class=\"" + calendar.CSSMinuteSelected + "\"><td>");
 								sMinute.Append(j.ToString("#00"));
@@ -380,7 +380,7 @@ namespace DrameTec.Calendar2.Designer
 						sSecond.Append("<div style=\"display:inline;\" class=\"" + calendar.CSSSecondSelectorTitle + "\">");
 						for (k = 0; k <= 59; k++)
 						{
-							if (k == calendar.DateFirstMonth.Second)
+							if (k == calendar.SelectedDate.Second)
 								sSecond.Append(k.ToString("#00"));
 						}
 						sSecond.Append("</div>");
@@ -389,7 +389,7 @@ namespace DrameTec.Calendar2.Designer
 						sSecond.Append("<tr><td class=\"" + calendar.CSSSecondSelectorArrowUp + "\">&nbsp;</td></tr>");
 						for (k = 0; k <= 59; k++)
 						{
-							if (k == calendar.DateFirstMonth.Second)
+							if (k == calendar.SelectedDate.Second)
 							{
 								sSecond.Append("<tr class=\"" + calendar.CSSSecondSelected + "\"><td>");
 								sSecond.Append(k.ToString("#00"));

@@ -3364,24 +3364,24 @@ namespace DrameTec.Calendar2
 			{
 				// findControl matches the exact runtime type or a direct subclass. A begin
 				// calendar of a deeper-derived type is not found.
-				Calendar EndDateCalendar = (Calendar)findControl(NamingContainer, GetType(), BeginDateCalendarId);
+				Calendar beginDateCalendar = (Calendar)findControl(NamingContainer, GetType(), BeginDateCalendarId);
 
-				if(EndDateCalendar != null)
+				if(beginDateCalendar != null)
 				{   
-					BeginDateCalendarId = EndDateCalendar.ClientID;
+					BeginDateCalendarId = beginDateCalendar.ClientID;
                  
 					//Checks the DateMin/DateMax between calendars to get synchronized
-					if((DateMin != DateTime.MinValue) && (EndDateCalendar.DateMin > DateMin))
-						EndDateCalendar.DateMin = DateMin;
+					if((DateMin != DateTime.MinValue) && (beginDateCalendar.DateMin > DateMin))
+						beginDateCalendar.DateMin = DateMin;
 					else
-						DateMin = EndDateCalendar.DateMin;
+						DateMin = beginDateCalendar.DateMin;
 					// This works like DateMin but keeps the later DateMax. When this calendar has
 					// none, it copies the begin calendar's value, which may itself be the unset
 					// MinValue.
-					if((DateMax != DateTime.MinValue) && (EndDateCalendar.DateMax < DateMax))
-						EndDateCalendar.DateMax = DateMax;
+					if((DateMax != DateTime.MinValue) && (beginDateCalendar.DateMax < DateMax))
+						beginDateCalendar.DateMax = DateMax;
 					else
-						DateMax = EndDateCalendar.DateMax;
+						DateMax = beginDateCalendar.DateMax;
 				}
 			}
 		   	base.OnPreRender(e);	

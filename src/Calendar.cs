@@ -2567,8 +2567,8 @@ namespace DrameTec.Calendar2
 		{
 			get
 			{
-                object dateFormat = (string)ViewState["DateFormat"];
-                if (dateFormat != null) return (string)dateFormat;
+                string dateFormat = (string)ViewState["DateFormat"];
+                if (dateFormat != null) return dateFormat;
 				else return Culture.DateTimeFormat.ShortDatePattern;
 			}
 			set
@@ -2588,8 +2588,8 @@ namespace DrameTec.Calendar2
 		{
 			get
 			{
-                object yearMonthFormat = (string)ViewState["YearMonthFormat"];
-                if (yearMonthFormat != null) return (string)yearMonthFormat;
+                string yearMonthFormat = (string)ViewState["YearMonthFormat"];
+                if (yearMonthFormat != null) return yearMonthFormat;
 				else return Culture.DateTimeFormat.YearMonthPattern;
 			}
 			set
@@ -2883,11 +2883,11 @@ namespace DrameTec.Calendar2
 			//check for empty date
 			if(userValue.StartsWith("0"))
 			{
-				// new DateTime(0) equals DateTime.MinValue. The SelectedDate setter turns that
-				// into a null view-state entry, which is the control's "nothing selected" state.
-				this.SelectedDate = new DateTime(0);
+				// The SelectedDate setter turns DateTime.MinValue into a null view-state entry,
+				// which is the control's "nothing selected" state.
+				this.SelectedDate = DateTime.MinValue;
 				this.DateFirstMonth = new DateTime(Int32.Parse(part[0]),Int32.Parse(part[1]),Int32.Parse(part[2]), (new CultureInfo(CultureName)).Calendar);
-				return selectionChanged(oldDate, oldDates);  // determines if OnDataChange event is called
+				return selectionChanged(oldDate, oldDates);  // determines if DateChanged is raised
 			}
 
 			string[] d1 = dates[0].Split('.');
@@ -2913,7 +2913,7 @@ namespace DrameTec.Calendar2
 			// The first shown month is restored after SelectedDate. Scrolling done on the client
 			// therefore survives the postback even when the selection did not change.
 			this.DateFirstMonth = new DateTime(Int32.Parse(part[0]),Int32.Parse(part[1]),Int32.Parse(part[2]), (new CultureInfo(CultureName)).Calendar);
-			return selectionChanged(oldDate, oldDates);  // determines if OnDataChange event is called
+			return selectionChanged(oldDate, oldDates);  // determines if DateChanged is raised
 		}
 
 		/// <summary>
@@ -3032,8 +3032,8 @@ namespace DrameTec.Calendar2
 			if(new CultureInfo(CultureName).Calendar.AlgorithmType == CalendarAlgorithmType.LunarCalendar)
 			{
 				System.Globalization.Calendar lunar = (new System.Globalization.CultureInfo(CultureName)).Calendar;
-				int startYear = (int)lunar.GetYear(DateToday) - 50;
-				int endYear = (int)lunar.GetYear(DateToday) + 50;
+				int startYear = lunar.GetYear(DateToday) - 50;
+				int endYear = lunar.GetYear(DateToday) + 50;
 				sSpecialDataLunar = "";
 				
 				for(int y = startYear; y <= endYear; y++)
@@ -3244,7 +3244,7 @@ namespace DrameTec.Calendar2
 			// taken.
 			if(hiddenField != null)
 			{	
-				calBuilder.Append(((this.AutoPostBack == true) ? ("\"" + Page.ClientScript.GetPostBackEventReference((Control)hiddenField, "") + "\"") : "null") + ",");
+				calBuilder.Append(((this.AutoPostBack == true) ? ("\"" + Page.ClientScript.GetPostBackEventReference(hiddenField, "") + "\"") : "null") + ",");
 			}
 			else
 			{

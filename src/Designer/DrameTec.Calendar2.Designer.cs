@@ -125,8 +125,8 @@ namespace DrameTec.Calendar2.Designer
 							sb.Append("<tr>");
 							for (int d = 1; d <= 7; d++)
 							{
-								if ((firstDay.Month == dateFirstMonth.Month) && (firstDay >= calendar.DateMin || calendar.DateMin == new DateTime())												
-									&& (firstDay <= calendar.DateMax || calendar.DateMax == new DateTime()))
+								if ((firstDay.Month == dateFirstMonth.Month) && (firstDay >= calendar.DateMin || calendar.DateMin == DateTime.MinValue)												
+									&& (firstDay <= calendar.DateMax || calendar.DateMax == DateTime.MinValue))
 								{						
 									string dayClass = calendar.CSSDay;
 							
@@ -519,8 +519,8 @@ namespace DrameTec.Calendar2.Designer
 				{
 					case SelectorType.DropDownList:
 						str = "<select>";
-						yearMin = calendar.DateMin == new DateTime() ? GetYear(calendar.DateFirstMonth, calendar) - 10 : calendar.DateMin.Year;
-						yearMax = calendar.DateMax == new DateTime() ? GetYear(calendar.DateFirstMonth, calendar) + 10 : calendar.DateMax.Year;
+						yearMin = calendar.DateMin == DateTime.MinValue ? GetYear(calendar.DateFirstMonth, calendar) - 10 : calendar.DateMin.Year;
+						yearMax = calendar.DateMax == DateTime.MinValue ? GetYear(calendar.DateFirstMonth, calendar) + 10 : calendar.DateMax.Year;
 
 						for (i = yearMin; i <= yearMax; i++)
 						{
@@ -532,11 +532,11 @@ namespace DrameTec.Calendar2.Designer
 						str += "</select>";
 						break;
 					case SelectorType.HtmlList:
-						yearMin = calendar.DateMin == new DateTime() ? GetYear(calendar.DateFirstMonth, calendar) - 10 : calendar.DateMin.Year;
-						yearMax = calendar.DateMax == new DateTime() ? GetYear(calendar.DateFirstMonth, calendar) + 10 : calendar.DateMax.Year;
-						yearMinScroll = calendar.YearMinScroll == new DateTime().Year ? GetYear(calendar.DateFirstMonth, calendar) - 5 : calendar.YearMinScroll;
+						yearMin = calendar.DateMin == DateTime.MinValue ? GetYear(calendar.DateFirstMonth, calendar) - 10 : calendar.DateMin.Year;
+						yearMax = calendar.DateMax == DateTime.MinValue ? GetYear(calendar.DateFirstMonth, calendar) + 10 : calendar.DateMax.Year;
+						yearMinScroll = calendar.YearMinScroll == DateTime.MinValue.Year ? GetYear(calendar.DateFirstMonth, calendar) - 5 : calendar.YearMinScroll;
 						yearMinScroll = (yearMinScroll < yearMin) ? yearMin : yearMinScroll;
-						yearMaxScroll = calendar.YearMaxScroll == new DateTime().Year ? GetYear(calendar.DateFirstMonth, calendar) + 5 : calendar.YearMaxScroll;
+						yearMaxScroll = calendar.YearMaxScroll == DateTime.MinValue.Year ? GetYear(calendar.DateFirstMonth, calendar) + 5 : calendar.YearMaxScroll;
 						yearMaxScroll = (yearMaxScroll > yearMax) ? yearMax : yearMaxScroll;
 
 						str = "<div style=\"display:inline\" class=\"" + calendar.CSSYearSelectorTitle + "\">";

@@ -9,8 +9,9 @@ using Xunit;
 namespace DrameTec.Calendar2.Tests
 {
 	/// <summary>
-	/// Jobs 1 to 3 through the real host: the example site served by fastcgi-mono-server4 behind
-	/// nginx, which tests/run.sh starts for the run (CALENDAR2_URL, default 127.0.0.1:8080).
+	/// The page, its web resources and the postback through the real host: the example site
+	/// served by fastcgi-mono-server4 behind nginx, which tests/run.sh starts for the run
+	/// (CALENDAR2_URL, default 127.0.0.1:8080).
 	/// </summary>
 	public class HostTests
 	{

@@ -1,4 +1,4 @@
-// One test per client job (9 to 15), through the markup's own handlers.
+// One test per job of the client script, through the markup's own handlers.
 'use strict';
 const test = require('node:test');
 const assert = require('node:assert');
@@ -6,7 +6,7 @@ const { load, wait } = require('./page');
 
 const classOf = (el) => el.className;
 
-test('job 9: draws Rows x Columns months with titles, day names and day classes', () => {
+test('draws Rows x Columns months with titles, day names and day classes', () => {
 	const p = load({
 		Rows: 2, DateFirstMonth: [2024, 3, 1], FirstDayOfWeek: 1, SelectedDate: [2024, 3, 20],
 		SpecialDates: [{ date: [2024, 3, 8], tip: 'Fair' }], Handlers: { onClientDateMouseOver: 'function(c,d){window.over=d.getDate();}' }
@@ -32,7 +32,7 @@ test('job 9: draws Rows x Columns months with titles, day names and day classes'
 	assert.strictEqual(classOf(d), 'calendarDayDefault');
 });
 
-test('job 10: arrows scroll by ScrollBy, queued behind the animation, with callbacks', async () => {
+test('arrows scroll by ScrollBy, queued behind the animation, with callbacks', async () => {
 	const p = load({ ScrollBy: 2, Handlers: {
 		onClientMonthScrollLeft: 'function(c,d){window.log=(window.log||[]).concat("L"+(d.getMonth()+1));}',
 		onClientMonthScrollRight: 'function(c,d){window.log=(window.log||[]).concat("R"+(d.getMonth()+1));}'
@@ -48,7 +48,7 @@ test('job 10: arrows scroll by ScrollBy, queued behind the animation, with callb
 	assert.strictEqual(p.h(), '0;2024.5.1');
 });
 
-test('job 11: selects and deselects, multi-selection, special URL, callback and postback', () => {
+test('selects and deselects, multi-selection, special URL, callback and postback', () => {
 	const p = load({ AutoPostBack: true, Handlers: { onClientDateChanged: 'function(c,d){window.changed=d&&d.getDate();}' } });
 	assert.strictEqual(p.h(), '0;2024.3.1');
 	p.click(p.day('April 2024', 20));
@@ -74,7 +74,7 @@ test('job 11: selects and deselects, multi-selection, special URL, callback and 
 	assert.strictEqual(m.sd(), '2024.3.5;2024.3.6');
 });
 
-test('job 12: year and month selectors, pop-up lists and drop-downs', async () => {
+test('year and month selectors, pop-up lists and drop-downs', async () => {
 	const p = load({ ShowYearSelector: true, ShowMonthSelector: true, ScrollSpeed: 40 });
 	const popup = p.$('C1_YearSelectorContainer'), shown = () => Array.from(popup.querySelectorAll('tr[year]'))
 		.filter((r) => r.style.display !== 'none').map((r) => +r.getAttribute('year'));
@@ -116,7 +116,7 @@ test('job 12: year and month selectors, pop-up lists and drop-downs', async () =
 	assert.strictEqual(d.$('_C1Year').value, '2029');
 });
 
-test('job 13: time selectors put the time into h_, "Set" writes it in date-picker mode', async () => {
+test('time selectors put the time into h_, "Set" writes it in date-picker mode', async () => {
 	const p = load({ ShowTimeSelector: true, SelectedDate: [2024, 3, 15, 10, 30, 0] });
 	assert.strictEqual(p.h(), '2024.3.15;2024.3.1;10.30.0');
 	p.click(p.$('C1_HourSelectorTitle'));
@@ -140,7 +140,7 @@ test('job 13: time selectors put the time into h_, "Set" writes it in date-picke
 	assert.strictEqual(d.$('_C1Container').style.display, 'none');
 });
 
-test('job 14: date picker opens by the button, reads and writes the text box, closes on a click outside', () => {
+test('date picker opens by the button, reads and writes the text box, closes on a click outside', () => {
 	const p = load({ DatePickerMode: true, TextBoxId: 'TextBox1', DatePickerSynchronize: true, DateFormat: 'dd.MM.yyyy', Align: 'Under', OffsetLeft: 10, OffsetTop: 20, ForcePosition: true });
 	const c = p.$('_C1Container');
 	assert.strictEqual(c.style.display, 'none');
@@ -164,7 +164,7 @@ test('job 14: date picker opens by the button, reads and writes the text box, cl
 	assert.strictEqual(p.$('TextBox1').value, '04.06.2024');
 });
 
-test('job 15: date span keeps the end date from falling before the begin date', () => {
+test('date span keeps the end date from falling before the begin date', () => {
 	const p = load({ ClientID: 'B' }, { ClientID: 'E', BeginDateCalendarId: 'B' });
 	p.click(p.day('March 2024', 10, 'B'));
 	assert.strictEqual(classOf(p.day('March 2024', 9, 'E')), 'calendarDayDisabledDefault');
